@@ -73,11 +73,6 @@ namespace UnityEngine
     public class MonoBehaviour : Object
     {
         public GameObject gameObject { get; internal set; }
-
-        public Transform transform
-        {
-            get { return gameObject.transform; }
-        }
     }
 
     public class Transform

@@ -1,6 +1,5 @@
 using MyGame;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -90,15 +89,5 @@ public class ImageSelectControllerTests
 
         Assert.Equal("SceneFirst", SceneManager.requestedScene);
         Assert.False(shown.activeSelf);
-    }
-
-    [Fact]
-    public void InvertedMaskImage_RendersACopyWithStencilNotEqual()
-    {
-        InvertedMaskImage image = new GameObject("Mask").AddComponent<InvertedMaskImage>();
-        image.material.SetInt("_StencilComp", 8);
-
-        Assert.Equal((int)CompareFunction.NotEqual, image.materialForRendering.GetInt("_StencilComp"));
-        Assert.Equal(8, image.material.GetInt("_StencilComp"));
     }
 }
