@@ -91,6 +91,12 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
         }
         catch (Exception)
         {
+            // An unreadable file is copied aside first, so the empty table that overwrites it
+            // does not take its bests and attempt counts with it.
+            if (File.Exists(PB_FILE_PATH))
+            {
+                File.Copy(PB_FILE_PATH, PB_FILE_PATH + ".bak", true);
+            }
             return false;
         }
     }

@@ -4,17 +4,25 @@ using UnityEngine.UI;
 // This image inverts the alpha of the mask
 public class InvertedMaskImage : Image
 {
+    private Material baseMaterial;
+    private Material invertedMaterial;
+
     public override Material materialForRendering
     {
         get
         {
-            // A new Material is built on every read of this property.
-            Material material = new Material(base.materialForRendering);
-            // NotEqual makes the image draw only where the mask's stencil does not match, the
-            // inverse of a normal mask.
-            material.SetInt("_StencilComp", (int)UnityEngine.Rendering.CompareFunction.NotEqual);
+            // Built again only when the base material changes, so reads do not pile up Materials.
+            if (invertedMaterial == null || baseMaterial != base.materialForRendering)
+            {
+                baseMaterial = base.materialForRendering;
+                Material material = new Material(base.materialForRendering);
+                // NotEqual makes the image draw only where the mask's stencil does not match, the
+                // inverse of a normal mask.
+                material.SetInt("_StencilComp", (int)UnityEngine.Rendering.CompareFunction.NotEqual);
+                invertedMaterial = material;
+            }
 
-            return material;
+            return invertedMaterial;
         }
     }
 }

@@ -74,11 +74,13 @@ public class ILStatsManagerTests
         {
             WriteRow(STAGE_1, badRow);
         }
+        string[] saved = File.ReadAllLines(FILE);
 
         Start();
 
         Assert.Equal(11, File.ReadAllLines(FILE).Length);
         Assert.Equal("?:??\t?:??\t0\t0", Row(STAGE_2));
+        Assert.Equal(saved, File.ReadAllLines(FILE + ".bak"));
     }
 
     [Fact]
