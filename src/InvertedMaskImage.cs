@@ -12,7 +12,7 @@ public class InvertedMaskImage : Image
         get
         {
             // Built again only when the base material changes, so reads do not pile up Materials.
-            if (invertedMaterial == null || baseMaterial != base.materialForRendering)
+            if (baseMaterial != base.materialForRendering)
             {
                 baseMaterial = base.materialForRendering;
                 Material material = new Material(base.materialForRendering);
