@@ -65,7 +65,7 @@ public class ImageSelectController : MonoBehaviour
                     // Hides the grandparent object before starting the lecture via the first
                     // SelectManager found.
                     gameObject.transform.parent.parent.gameObject.SetActive(false);
-                    UnityEngine.GameObject.FindObjectOfType<SelectManager>().gTj_InitLecture();
+                    GameObject.FindObjectOfType<SelectManager>().InitLecture();
                 }
                
 

@@ -10,7 +10,7 @@ public class SelectManager : MonoBehaviour
     // project's.
     public DefineEnum.GAMEINFO_MIS lectureMission;
 
-    public void gTj_InitLecture()
+    public void InitLecture()
     {
         lectureMission = SingletonMonoBehaviour<GlobalWork>.Instance.playMission;
     }
