@@ -66,8 +66,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
         {
             rows[i + 1] = stats[rtaLevels[i]].ToRowString();
         }
-        string data = string.Join("\n", rows);
-        return data;
+        return string.Join("\n", rows);
     }
 
     // If unable to read or parse save file, it will return false to signal to
@@ -173,9 +172,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
             INCOMPLETE = StringHelper.ConvertFramesToString(frames);
             INCOMPLETE = truncated ? INCOMPLETE.Substring(0, INCOMPLETE.Length - 3) : INCOMPLETE;
         }
-        string sumStr = string.Format("Sum of ILs = {0}", INCOMPLETE);
-
-        return sumStr;
+        return string.Format("Sum of ILs = {0}", INCOMPLETE);
     }
 
     public class ILStat
@@ -196,7 +193,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
 
         public static ILStat New(DefineEnum.GAMEINFO_MIS _id)
         {
-            ILStat stat = new ILStat()
+            return new ILStat()
             {
                 id = _id,
                 category = IL_CATEGORY.ANY,
@@ -204,7 +201,6 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
                 attempts = 0,
                 completions = 0
             };
-            return stat;
         }
 
         public string ToRowString()
@@ -229,8 +225,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
                 fields[2] = StringHelper.ConvertFramesToString(pbFrames);
                 fields[3] = pbFrames.ToString();
             }
-            string row = string.Join("\t", fields);
-            return row;
+            return string.Join("\t", fields);
         }
 
         public static string HeaderRowString()
@@ -243,8 +238,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
                 "Attempts" ,
                 "Completions"
             };
-            string row = string.Join("\t", fields);
-            return row;
+            return string.Join("\t", fields);
         }
 
         public void RecordEarlyExit()
@@ -290,9 +284,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
         public string EarthDetailString()
         {
             string pbStr = pbFrames == MISSING_PB ? MISSING_PB_STR : StringHelper.ConvertFramesToString(pbFrames);
-            string attemptStr = attempts.ToString();
-            string result = string.Format("PB: {0}\n{1} attempts", pbStr, attemptStr);
-            return result;
+            return string.Format("PB: {0}\n{1} attempts", pbStr, attempts);
         }
 
         public bool HasPB()
