@@ -164,7 +164,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
                 break;
             }
             // Example: 1234 frames truncated gives 1234 - 4 = 1230.
-            frames += truncated ? curr.pbFrames - curr.pbFrames % 30 : curr.pbFrames;
+            frames += truncated ? curr.pbFrames - curr.pbFrames % StringHelper.FRAMES_PER_SECOND : curr.pbFrames;
         }
 
         if (INCOMPLETE == null)

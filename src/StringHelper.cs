@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 public static class StringHelper
 {
-    private const int FRAMES_PER_SECOND = 30;
+    public const int FRAMES_PER_SECOND = 30;
 
     public static Dictionary<DefineEnum.GAMEINFO_MIS, string> levelNameStringIDs = new Dictionary<DefineEnum.GAMEINFO_MIS, string>
     {
