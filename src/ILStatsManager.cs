@@ -151,7 +151,7 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
     public string SumOfILsString(bool truncated)
     {
         int frames = 0;
-        string INCOMPLETE = null;
+        string sumTimeStr = null;
 
         for (int i = 0; i < rtaLevels.Length; ++i)
         {
@@ -160,19 +160,19 @@ public class ILStatsManager : SingletonMonoBehaviour<ILStatsManager>
             // partial total.
             if (!curr.HasPB())
             {
-                INCOMPLETE = ILStat.MISSING_PB_STR;
+                sumTimeStr = ILStat.MISSING_PB_STR;
                 break;
             }
             // Example: 1234 frames truncated gives 1234 - 4 = 1230.
             frames += truncated ? curr.pbFrames - curr.pbFrames % StringHelper.FRAMES_PER_SECOND : curr.pbFrames;
         }
 
-        if (INCOMPLETE == null)
+        if (sumTimeStr == null)
         {
-            INCOMPLETE = StringHelper.ConvertFramesToString(frames);
-            INCOMPLETE = truncated ? INCOMPLETE.Substring(0, INCOMPLETE.Length - 3) : INCOMPLETE;
+            sumTimeStr = StringHelper.ConvertFramesToString(frames);
+            sumTimeStr = truncated ? sumTimeStr.Substring(0, sumTimeStr.Length - 3) : sumTimeStr;
         }
-        return string.Format("Sum of ILs = {0}", INCOMPLETE);
+        return string.Format("Sum of ILs = {0}", sumTimeStr);
     }
 
     public class ILStat
