@@ -15,11 +15,10 @@ public class InvertedMaskImage : Image
             if (baseMaterial != base.materialForRendering)
             {
                 baseMaterial = base.materialForRendering;
-                Material material = new Material(base.materialForRendering);
+                invertedMaterial = new Material(baseMaterial);
                 // NotEqual makes the image draw only where the mask's stencil does not match, the
                 // inverse of a normal mask.
-                material.SetInt("_StencilComp", (int)UnityEngine.Rendering.CompareFunction.NotEqual);
-                invertedMaterial = material;
+                invertedMaterial.SetInt("_StencilComp", (int)UnityEngine.Rendering.CompareFunction.NotEqual);
             }
 
             return invertedMaterial;
