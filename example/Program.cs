@@ -1,6 +1,6 @@
 // The engine's part, and no more: builds the scene's objects in code, sets their serialized fields
 // as the scene loader would, calls Start and then Update once a frame, marks pad buttons down, and
-// prints what each job gave. The stats calls are the ones the rest of the game makes.
+// prints what each script did. The stats calls are the ones the rest of the game makes.
 using System;
 using System.IO;
 using UnityEngine;
